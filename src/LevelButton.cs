@@ -10,8 +10,8 @@ public class LevelButton : MonoBehaviour {
 		levelText = GetComponentInChildren <Text>();
 		levelText.text = "Level "+levelNum;
 
-		// An unset Unlock_Levels reads as 0, so every level from 1 up starts locked.
-		if (PlayerPrefs.GetInt("Unlock_Levels") < levelNum) {
+		// Unlock_Levels is the highest open level; unset, only level 1 is open.
+		if (PlayerPrefs.GetInt("Unlock_Levels", 1) < levelNum) {
 
 			Lock.SetActive(true);
 		} else {

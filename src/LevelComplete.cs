@@ -78,10 +78,10 @@ public class LevelComplete : MonoBehaviour {
 		// value to the new one.
 		total_Coins_i = PlayerPrefs.GetInt("Total_Coins");
 		CurrentLevel = PlayerPrefs.GetInt("CurrentLevel");
-		// A level beyond the stored unlock count becomes the new unlock count and pays 10000. A
-		// replay pays 5000.
-		if (CurrentLevel > PlayerPrefs.GetInt("Unlock_Levels")) {
-			PlayerPrefs.SetInt("Unlock_Levels", CurrentLevel);
+		// Only clearing the highest open level opens the next one and pays 10000. A replay pays
+		// 5000.
+		if (CurrentLevel == PlayerPrefs.GetInt("Unlock_Levels", 1)) {
+			PlayerPrefs.SetInt("Unlock_Levels", CurrentLevel +1);
 			total_Coins += 10000;
 		}
 		else
@@ -191,7 +191,7 @@ public class LevelComplete : MonoBehaviour {
 			star_Shdw3.gameObject.SetActive(true);
 		}
 		if(Input.GetKeyDown(KeyCode.Escape)){
-			Menu.menuNumber = 2;
+			MenuNew.Menunumber = 2;
 			Application.LoadLevel("MenuManager");
 		}
 		// Counters step once per frame, not per second. A 1500 bonus takes 30 frames, and a 10000
@@ -220,7 +220,7 @@ public class LevelComplete : MonoBehaviour {
 
 		}
 		if(next.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
-			Menu.menuNumber = 2;
+			MenuNew.Menunumber = 2;
 			Application.LoadLevel("MenuManager");
 		}
 		if(facebook.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
@@ -228,7 +228,7 @@ public class LevelComplete : MonoBehaviour {
 		}
 		if(home.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
 			// menuNumber 1 goes with Home; Escape and Next use 2.
-			Menu.menuNumber = 1;
+			MenuNew.Menunumber = 1;
 			Application.LoadLevel("Loading");
 			Loading.levelName = "MenuManager";
 		}

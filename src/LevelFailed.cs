@@ -117,7 +117,7 @@ public class LevelFailed : MonoBehaviour {
 	
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.Escape)){
-			Menu.menuNumber = 2;
+			MenuNew.Menunumber = 2;
 			Application.LoadLevel("MenuManager");
 		}
 		if(retry.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
@@ -129,7 +129,7 @@ public class LevelFailed : MonoBehaviour {
 			print("moregames");
 		}
 		if(home.GetScreenRect().Contains(Input.mousePosition) && Input.GetMouseButtonDown(0)){
-			Menu.menuNumber = 1;
+			MenuNew.Menunumber = 1;
 			Application.LoadLevel("Loading");
 			Loading.levelName = "MenuManager";
 		}

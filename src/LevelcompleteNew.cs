@@ -37,7 +37,7 @@ public class LevelcompleteNew : MonoBehaviour {
 		CurrentLevel = PlayerPrefs.GetInt("CurrentLevel");
 		// Only clearing the newest unlocked level opens the next one. For example, CurrentLevel 4
 		// with Unlock_Levels 4 stores 5 and pays 10000; any other level pays 5000.
-		if (CurrentLevel == PlayerPrefs.GetInt("Unlock_Levels")) {
+		if (CurrentLevel == PlayerPrefs.GetInt("Unlock_Levels", 1)) {
 			PlayerPrefs.SetInt("Unlock_Levels", CurrentLevel +1);
 			total_Coins+=10000;
 		}

@@ -84,9 +84,8 @@ public class SmoothFollow : MonoBehaviour
         }
 
         // SelectLevel is 1-based while Levels and LevelObjs are 0-based, so level i activates
-        // index i-1. The loop stops before Levels.Length, so the last entry of Levels is never
-        // activated here.
-        for (int i=1; i<Levels.Length; i++)
+        // index i-1, up to the last entry of Levels.
+        for (int i=1; i<=Levels.Length; i++)
         {
             // Only the selected level is switched on or off; levels not selected keep their scene
             // state, so they must start inactive.
@@ -216,6 +215,10 @@ public class SmoothFollow : MonoBehaviour
             matForSnowNormal[6].mainTexture = countyTextures[2];
         }
 
+
+        // Buildings 0 shows the city, 1 the county.
+        city.SetActive(PlayerPrefs.GetInt("Buildings") == 0);
+        county.SetActive(PlayerPrefs.GetInt("Buildings") == 1);
 
         // Skybox 0 turns on rain, skybox 1 turns on snow, and skyboxes 2 and 3 turn off both
         // particle systems.

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Loading1 : MonoBehaviour {
+public class Loading : MonoBehaviour {
 	public GUITexture bar_1, bar_2;
 	
 	public static string levelName = "";
