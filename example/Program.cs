@@ -118,13 +118,11 @@ public static class Program
 		completeNew.Retry();
 		Step();
 		LoadThrough();
-		Step();
 		Say("  Retry: level 2 again, a replay");
 		CompleteNew(30);
 		completeNew.Home();
 		Step();
 		LoadThrough();
-		Step();
 		Say($"  Home: {Application.loadedLevelName}, panels: {Panels()}");
 
 		Say("== Level 3 complete, GUITexture screen with the rating popup");
@@ -151,7 +149,6 @@ public static class Program
 		Click(failed.moreGames);
 		Click(failed.home);
 		LoadThrough();
-		Step();
 		Say($"  Home: {Application.loadedLevelName}, panels: {Panels()}");
 	}
 
@@ -247,14 +244,13 @@ public static class Program
 		Application.LoadLevel("Loading");
 		Step();
 		LoadThrough();
-		Step();
 		var player = GameObject.FindGameObjectWithTag("Player");
 		var shownLevel = cam.Levels.FirstOrDefault(l => l.activeSelf);
 		Say($"  {Level}: RandomTheme {PlayerPrefs.GetInt("RandomTheme")}, {RenderSettings.skybox.name}, rain {cam.rainParticles.activeSelf}, snow {cam.snowParticles.activeSelf}, road texture {cam.matForSnowNormal[0].mainTexture.name}, city {cam.city.activeSelf}, county {cam.county.activeSelf}");
 		Say($"  free ride {cam.freeRide.activeSelf}, level {shownLevel?.name ?? "none"}, {player.name} at {player.transform.position}, CurrentLevel {PlayerPrefs.GetInt("CurrentLevel")}");
 	}
 
-	// The loading scene's frames, until the scene it loads replaces it.
+	// The loading scene's frames, until the scene it loads replaces it, then that scene's first frame.
 	static void LoadThrough()
 	{
 		for (int frame = 0; Application.loadedLevelName == "Loading"; frame++)
@@ -263,6 +259,7 @@ public static class Program
 			if (frame % 9 == 0 && Application.loadedLevelName == "Loading")
 				Say($"  loading {Loading.levelName}: fill {loading.bar_2.pixelInset.width:0} of {loading.bar_1.pixelInset.width:0} px, {loading.percentage.text}");
 		}
+		Step();
 	}
 
 	static void CameraButton()
