@@ -96,7 +96,7 @@ public static class Program
 		Say($"  3 s later: mode {cam.CamSwitcher}, camera at {cam.transform.position} easing to CamLocation2 {GameObject.Find("CamLocation2").transform.position}");
 
 		Say("== Level 1 complete, GUITexture screen (Time 40)");
-		PlayerPrefs.SetInt("Time", 40);
+		PlayerPrefs.SetFloat("Time", 40);
 		complete.gameObject.SetActive(true);
 		Step(60);
 		Say("  " + Complete());
@@ -127,7 +127,7 @@ public static class Program
 
 		Say("== Level 3 complete, GUITexture screen with the rating popup");
 		Play(3, 2, 0);
-		PlayerPrefs.SetInt("Time", 3);
+		PlayerPrefs.SetFloat("Time", 3);
 		complete.gameObject.SetActive(true);
 		Step();
 		Say($"  popup {complete.ratePop.gameObject.activeSelf}, stars shown {complete.star_1.gameObject.activeSelf}");
@@ -142,7 +142,7 @@ public static class Program
 		Say("== Level 3 failed (Health 3, crashed)");
 		Play(3, 2, 0);
 		PlayerPrefs.SetInt("Health", 3);
-		PlayerPrefs.SetInt("Time", 30);
+		PlayerPrefs.SetFloat("Time", 30);
 		failed.gameObject.SetActive(true);
 		Step(10);
 		Say($"  \"{failed.text_2.text}\": \"{failed.text.text}\"; ads asked for pages {string.Join(", ", gameConfigs.mee.pagesAsked)}");
@@ -275,7 +275,7 @@ public static class Program
 
 	static void CompleteNew(int time)
 	{
-		PlayerPrefs.SetInt("Time", time);
+		PlayerPrefs.SetFloat("Time", time);
 		completeNew.gameObject.SetActive(true);
 		Step(20);
 		Say($"  {completeNew.scoreBonus.text} | {completeNew.levelScore.text} | {completeNew.totalScore.text} | {completeNew.totalCoins.text}".Replace("\t", " "));

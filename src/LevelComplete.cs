@@ -91,13 +91,13 @@ public class LevelComplete : MonoBehaviour {
 		PlayerPrefs.SetInt("Total_Coins", total_Coins);
 		// Less time left pays a bigger bonus: above 50 gives 500, 31 to 50 gives 1000, 30 or less
 		// gives 1500.
-		if(PlayerPrefs.GetInt("Time") > 50){
+		if(PlayerPrefs.GetFloat("Time") > 50){
 			score_Bonus = 500;
 		}
-		else if(PlayerPrefs.GetInt("Time") <= 50 && PlayerPrefs.GetInt("Time") > 30){
+		else if(PlayerPrefs.GetFloat("Time") <= 50 && PlayerPrefs.GetFloat("Time") > 30){
 			score_Bonus = 1000;
 		}
-		else if(PlayerPrefs.GetInt("Time") <= 30){
+		else if(PlayerPrefs.GetFloat("Time") <= 30){
 			score_Bonus = 1500;
 		}
 		
@@ -272,7 +272,7 @@ public class LevelComplete : MonoBehaviour {
 			
 			
 		}
-		else if(PlayerPrefs.GetFloat("Time") <= 10 && PlayerPrefs.GetInt("Time") > 5){
+		else if(PlayerPrefs.GetFloat("Time") <= 10 && PlayerPrefs.GetFloat("Time") > 5){
 			iTween.ScaleTo(star_1.gameObject, iTween.Hash("x", 0, "y",0, "time", 0.4, "delay", 0.4, "easetype", "easeOutQuint"));
 			iTween.FadeTo(star_1.gameObject, iTween.Hash("alpha", 1, "time", 0.3,"delay",0.4,  "easetype", "easeOutQuint"));
 			iTween.ScaleTo(star_2.gameObject, iTween.Hash("x", 0, "y",0, "time", 0.4, "delay", 0.6, "easetype", "easeOutQuint"));

@@ -47,13 +47,13 @@ public class LevelcompleteNew : MonoBehaviour {
 		}
 		// total_Coins holds only this award here, and it is added to the stored balance.
 		PlayerPrefs.SetInt("Total_Coins", PlayerPrefs.GetInt("Total_Coins") + total_Coins);
-		if(PlayerPrefs.GetInt("Time") > 50){
+		if(PlayerPrefs.GetFloat("Time") > 50){
 			score_Bonus = 500;
 		}
-		else if(PlayerPrefs.GetInt("Time") <=50 && PlayerPrefs.GetInt("Time") > 30){
+		else if(PlayerPrefs.GetFloat("Time") <=50 && PlayerPrefs.GetFloat("Time") > 30){
 			score_Bonus = 1000;
 		}
-		else if(PlayerPrefs.GetInt("Time") <=30){
+		else if(PlayerPrefs.GetFloat("Time") <=30){
 			score_Bonus = 1500;
 		}
 
@@ -75,7 +75,7 @@ public class LevelcompleteNew : MonoBehaviour {
 			
 			
 		}
-		else if(PlayerPrefs.GetFloat("Time") <= 10 && PlayerPrefs.GetInt("Time") > 5){
+		else if(PlayerPrefs.GetFloat("Time") <= 10 && PlayerPrefs.GetFloat("Time") > 5){
 			star_1.gameObject.SetActive(true);
 			star_2.gameObject.SetActive(true);
 			star_3.gameObject.SetActive(false);	

@@ -74,11 +74,13 @@ namespace UnityEngine
 	/// <summary>Kept in memory, one value a key; an int stored reads as a float too.</summary>
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, int> values = new Dictionary<string, int>();
+		// Each key keeps the type it was set with; a read of the other type gets the default.
+		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out int value) ? value : defaultValue;
-		public static float GetFloat(string key) => GetInt(key);
+		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object value) && value is int stored ? stored : defaultValue;
+		public static float GetFloat(string key) => values.TryGetValue(key, out object value) && value is float stored ? stored : 0;
 		public static void SetInt(string key, int value) => values[key] = value;
+		public static void SetFloat(string key, float value) => values[key] = value;
 		internal static void DeleteAll() => values.Clear();
 	}
 

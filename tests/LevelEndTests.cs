@@ -13,7 +13,7 @@ public class LevelEndTests : EngineTest
 	static T Show<T>(int level, int time, Func<T> build, int frames)
 	{
 		PlayerPrefs.SetInt("CurrentLevel", level);
-		PlayerPrefs.SetInt("Time", time);
+		PlayerPrefs.SetFloat("Time", time);
 		T screen = default;
 		Load(() =>
 		{
