@@ -71,14 +71,14 @@ namespace UnityEngine
 		public bool isDone { get; internal set; }
 	}
 
-	/// <summary>Kept in memory, one value a key; an int stored reads as a float too.</summary>
+	/// <summary>Kept in memory, one value a key; a key keeps the type it was set with, and a read of the other type gets the default.</summary>
 	public static class PlayerPrefs
 	{
-		// Each key keeps the type it was set with; a read of the other type gets the default.
 		static readonly Dictionary<string, object> values = new Dictionary<string, object>();
 
-		public static int GetInt(string key, int defaultValue = 0) => values.TryGetValue(key, out object value) && value is int stored ? stored : defaultValue;
-		public static float GetFloat(string key) => values.TryGetValue(key, out object value) && value is float stored ? stored : 0;
+		static T Get<T>(string key, T defaultValue) => values.TryGetValue(key, out object value) && value is T stored ? stored : defaultValue;
+		public static int GetInt(string key, int defaultValue = 0) => Get(key, defaultValue);
+		public static float GetFloat(string key) => Get(key, 0f);
 		public static void SetInt(string key, int value) => values[key] = value;
 		public static void SetFloat(string key, float value) => values[key] = value;
 		internal static void DeleteAll() => values.Clear();
