@@ -248,10 +248,10 @@ public class LevelComplete : MonoBehaviour {
 		next.transform.position = new Vector3(0.65f,-1.5f,5);
 		home.transform.position = new Vector3(0.27f,-1.5f,5);
 		facebook.transform.position = new Vector3(0.4f,-1.5f,10);
-		star_1.transform.position = new Vector3(0.35f,0.62f,10);;
+		star_1.transform.position = new Vector3(0.35f,0.62f,10);
 		star_2.transform.position = new Vector3(0.46f,0.62f,10);
 		star_3.transform.position = new Vector3(0.57f,0.62f,10);
-		star_Shdw1.transform.position = new Vector3(0.35f,0.62f,5);;
+		star_Shdw1.transform.position = new Vector3(0.35f,0.62f,5);
 		star_Shdw2.transform.position = new Vector3(0.46f,0.62f,5);
 		star_Shdw3.transform.position = new Vector3(0.57f,0.62f,5);
 	}

@@ -81,7 +81,7 @@ public class LevelcompleteNew : MonoBehaviour {
 			star_3.gameObject.SetActive(false);	
 		}
 		else if(PlayerPrefs.GetFloat("Time") <= 5){
-			star_1.gameObject.SetActive(true);;
+			star_1.gameObject.SetActive(true);
 			star_2.gameObject.SetActive(false);
 			star_3.gameObject.SetActive(false);		
 		}
