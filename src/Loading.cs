@@ -46,7 +46,7 @@ public class Loading : MonoBehaviour {
 	void Update () {
 		// Unity reports async load progress up to 0.9 before the level activates, so adding 0.1
 		// lets the text reach 100%; at 0.9 it shows (0.9 + 0.1) * 100 = 100.
-		float progress = ((float)checkThisForProgress.progress + .1f) * 100f;
+		float progress = (checkThisForProgress.progress + .1f) * 100f;
 		progress = (float)System.Math.Round(progress,0);
 		Debug.Log("Progress: " + checkThisForProgress.progress);
 		if(!checkThisForProgress.isDone)
